@@ -375,10 +375,10 @@ namespace Lineal
 		private void OnMouseMove(object sender, MouseEventArgs e)
 		{
 			// A Shift drag only updates the measurement. It doesn't move the form even if the
-			// press began without Shift.
+			// press began without Shift, nor when Shift is let go before the button.
 			if (e.Button == System.Windows.Forms.MouseButtons.Left)
 			{/// Alles was hier passiert ist bei aktiver Verschiebung oder Größenänderung
-				if ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) > 0)
+				if (m_bMessmodus || (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) > 0)
 				{/// Messung
 					if (Width > Height)
 						m_lblPixel.Text = (Math.Abs(e.X-m_iMessOffset)+1).ToString ();

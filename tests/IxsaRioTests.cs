@@ -130,8 +130,11 @@ namespace Lineal.Tests
 			Xdotool ("mousedown 1");
 			Maus (250, 20);
 			Assert.That (Anzeige, Is.EqualTo ("151"));
-			Xdotool ("mouseup 1");
+			// Letting go of Shift before the button goes on measuring and leaves the ruler in place.
 			Xdotool ("keyup shift");
+			Maus (200, 20);
+			Assert.That (Anzeige, Is.EqualTo ("101"));
+			Xdotool ("mouseup 1");
 			Assert.That (m_Lineal.Location, Is.EqualTo (start));
 		}
 		
