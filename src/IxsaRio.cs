@@ -618,6 +618,7 @@ namespace Lineal
 			HilfeDlg hilfe = new HilfeDlg ();
 			// Modal, so the ruler does not react until the help dialog is closed.
 			hilfe.ShowDialog ();
+			hilfe.Dispose ();
 		}
 	}
 }
