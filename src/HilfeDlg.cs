@@ -28,16 +28,15 @@ namespace Lineal {
                 m_tabControl.SelectedTab = m_tabPageDeutsch;
                 m_tabPageDeutsch.Focus();
                 zHilfeFuer = "Hilfe zu";
-                zLand = string.Format("{0}", Properties.Resources.LandDeutsch);
+                zLand = Properties.Resources.LandDeutsch;
             }
             else {
                 m_tabControl.SelectedTab = m_tabPageEnglish;
                 m_tabPageEnglish.Focus();
                 zHilfeFuer = "Help for";
-                zLand = string.Format("{0}", Properties.Resources.LandEnglisch);
+                zLand = Properties.Resources.LandEnglisch;
             }
-            string zTitel = string.Format("{0} {1} {2}", zHilfeFuer, Properties.Resources.ProgrammName, Properties.Resources.Version);
-            this.Text = zTitel;
+            this.Text = string.Format("{0} {1} {2}", zHilfeFuer, Properties.Resources.ProgrammName, Properties.Resources.Version);
 
             //Hilfetext deutsch
             string[] zHilfeText = Properties.Resources.HilfetextDeutsch.Split('\n');
@@ -52,8 +51,7 @@ namespace Lineal {
             m_lbHilfetextEnglisch.Items.Add(string.Empty);
       
             //Rest vom Hilfetext
-            string zTxt = string.Format("© {0} by {1}, {2}", Properties.Resources.Jahr, Properties.Resources.Autor, zLand);
-            m_labelTeil1.Text = zTxt;
+            m_labelTeil1.Text = string.Format("© {0} by {1}, {2}", Properties.Resources.Jahr, Properties.Resources.Autor, zLand);
             m_labelTeil2.Text = string.Empty;
             m_linkLabelEMail.Text = Properties.Resources.eMailAdresse;
         }
