@@ -39,15 +39,15 @@ namespace Lineal {
             this.Text = string.Format("{0} {1} {2}", zHilfeFuer, Properties.Resources.ProgrammName, Properties.Resources.Version);
 
             //Hilfetext deutsch
-            string[] zHilfeText = Properties.Resources.HilfetextDeutsch.Split('\n');
+            string[] zHilfeTextDeutsch = Properties.Resources.HilfetextDeutsch.Split('\n');
             // OnShown is raised only on the first showing, so the lines are added once per
             // instance.
-            m_lbHilfetextDeutsch.Items.AddRange(zHilfeText);
+            m_lbHilfetextDeutsch.Items.AddRange(zHilfeTextDeutsch);
             m_lbHilfetextDeutsch.Items.Add(string.Empty);
 
             //Hilfetext englisch
-            string[] zHilfeText1 = Properties.Resources.HilfetextEnglisch.Split('\n');
-            m_lbHilfetextEnglisch.Items.AddRange(zHilfeText1);
+            string[] zHilfeTextEnglisch = Properties.Resources.HilfetextEnglisch.Split('\n');
+            m_lbHilfetextEnglisch.Items.AddRange(zHilfeTextEnglisch);
             m_lbHilfetextEnglisch.Items.Add(string.Empty);
       
             //Rest vom Hilfetext
